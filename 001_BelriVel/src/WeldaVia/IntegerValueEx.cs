@@ -7,9 +7,13 @@ namespace WeldaVia
     /// </summary>
     public static class IntegerValueEx
     {
-        public static int IntegerValue(this ElementId id)
+        public static long IntegerValue(this ElementId id)
         {
-            return id.IntegerValue;
+#if R2025Autodesk
+            return id.Value;
+#else
+    return id.IntegerValue;
+#endif
         }
     }
 }

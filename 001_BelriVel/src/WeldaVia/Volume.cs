@@ -47,34 +47,4 @@ namespace WeldaVia
         }
         
     }
-    /// <summary>
-    /// Arc segment given by a point, a diameter and two angles; nothing checks the angle order.
-    /// </summary>
-    public class PartCircle
-    {
-        public XYZ Point { get; set; }
-        public double Diameter { get; set; }
-        public double Angle1 { get; set; }
-        public double Angle2 { get; set; }
-        public PartCircle(XYZ point, double diameter, double angle1, double angle2)
-        {
-            Point = point;
-            Diameter = diameter;
-            Angle1 = angle1;
-            Angle2 = angle2;
-        }
-    }
-    public class CurveCL
-    {
-        public List<XYZ> Points { get; set; }
-        public PartCircle PartCircle { get; set; }
-        /// <summary>
-        /// Neither argument is checked, so either may be null.
-        /// </summary>
-        public CurveCL(List<XYZ> points, PartCircle partCircle)
-        {
-            PartCircle = partCircle;
-            Points = points;
-        }
-    }
 }

@@ -1,0 +1,6 @@
+namespace BelriVel
+{
+    public class IFCAXIS2PLACEMENT2D
+    {
+    }
+}

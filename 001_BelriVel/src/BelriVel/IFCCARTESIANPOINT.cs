@@ -1,0 +1,6 @@
+namespace BelriVel
+{
+    public class IFCCARTESIANPOINT
+    {
+    }
+}
