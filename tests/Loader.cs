@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading.Tasks;
 using AlriRio;
 using Xunit;
 
@@ -47,5 +49,55 @@ namespace Tests
         }
 
         static string Field(string name) => (string)typeof(App).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+    }
+
+    /// <summary>
+    /// Static files on 127.0.0.1, as the update server serves them; it logs each request.
+    /// </summary>
+    sealed class LocalServer : IDisposable
+    {
+        readonly HttpListener listener = new HttpListener();
+
+        public LocalServer(Action<HttpListenerContext> respond = null)
+        {
+            Url = $"http://127.0.0.1:{Loader.ClosedPort()}/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context = await listener.GetContextAsync();
+                    lock (Requests)
+                    {
+                        Requests.Add($"{context.Request.HttpMethod} {context.Request.Url.AbsolutePath}");
+                    }
+                    (respond ?? Serve)(context);
+                    context.Response.Close();
+                }
+            });
+        }
+
+        public string Url { get; }
+
+        public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
+
+        public List<string> Requests { get; } = new List<string>();
+
+        void Serve(HttpListenerContext context)
+        {
+            if (Files.TryGetValue(context.Request.Url.AbsolutePath, out byte[] body))
+            {
+                context.Response.ContentType = "application/octet-stream";
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body);
+            }
+            else
+            {
+                context.Response.StatusCode = 404;
+            }
+        }
+
+        public void Dispose() => listener.Close();
     }
 }
