@@ -39,7 +39,10 @@ namespace Tests
             File.Copy(Path.Combine(AppContext.BaseDirectory, "plugin", "WeldaVia.dll"), Path.Combine(PluginFolder(version), "WeldaVia.dll"));
         }
 
-        public static int ClosedPort()
+        /// <summary>
+        /// A loopback port that nothing listens on now: closed for the loader, or free for a LocalServer.
+        /// </summary>
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -60,7 +63,7 @@ namespace Tests
 
         public LocalServer(Action<HttpListenerContext> respond = null)
         {
-            Url = $"http://127.0.0.1:{Loader.ClosedPort()}/";
+            Url = $"http://127.0.0.1:{Loader.FreePort()}/";
             listener.Prefixes.Add(Url);
             listener.Start();
             Task.Run(async () =>

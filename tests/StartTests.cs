@@ -15,7 +15,7 @@ namespace Tests
         {
             Loader.NewWorkFolder();
             Loader.Install("2025");
-            App.CheckUpdate = $"http://127.0.0.1:{Loader.ClosedPort()}/pluginupdate.xml";
+            App.CheckUpdate = $"http://127.0.0.1:{Loader.FreePort()}/pluginupdate.xml";
             string tempFolder = Path.Combine(Path.GetTempPath(), "WeldaVia");
             string[] before = Directory.Exists(tempFolder) ? Directory.GetFiles(tempFolder, "WeldaVia*.dll") : new string[0];
             var app = new App();
