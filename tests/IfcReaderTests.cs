@@ -82,14 +82,17 @@ namespace Tests
         {
             var air = new IFCAIRTERMINALTYPE("#739368=IFCAIRTERMINALTYPE('2ONIg9euf221FuRTcAdAM9',#42,'750x37x150_V V',$,'EGLV',#739351,(#739377),'165435-165513','Rectangular  Vent. VV',$,.PERFOREDPANEL.);");
             var unit = new IFCUNITARYEQUIPMENTTYPE(@"#739427=IFCUNITARYEQUIPMENTTYPE('2ONIg9euf221FuRTcAdAMb',#42,'Jednotka (A, B) \X2\010D\X0\',$,$,(#67,#69),(#862),'165500','Air handling unit',.AIRHANDLER.);");
+            var quoted = new IFCUNITARYEQUIPMENTTYPE("#739429=IFCUNITARYEQUIPMENTTYPE('x',#42,'Fan ''A''',$,$,(#67),(#862),'165501','Fan',.AIRHANDLER.);");
             var byType = new IFCRELDEFINESBYTYPE("#739428=IFCRELDEFINESBYTYPE('2ONIg9euf221FuRTcAdAMm',#42,$,$,(#739420, #739421),#739427);");
 
             Assert.Equal(("#739368", "750x37x150_V V", "EGLV", "165435-165513"), (air.Kod, air.Name_3, air.Nothing_5, air.Name_8));
+            Assert.Equal(".PERFOREDPANEL.", air.Type_10);
             Assert.Equal(new List<string> { "#739351" }, air.IFCPROPERTYSET_6ST);
             Assert.Equal(new List<string> { "#739377" }, air.IFCREPRESENTATIONMAP_7ST);
             Assert.Equal(("Jednotka (A, B) č", "Air handling unit", ".AIRHANDLER."), (unit.Name_3, unit.Nothing_9, unit.Type_10));
             Assert.Equal(new List<string> { "#67", "#69" }, unit.IFCPROPERTYSET_6ST);
             Assert.Equal(new List<string> { "#862" }, unit.IFCREPRESENTATIONMAP_7ST);
+            Assert.Equal(("Fan 'A'", "165501", "Fan"), (quoted.Name_3, quoted.Name_8, quoted.Nothing_9));
             Assert.Equal(("2ONIg9euf221FuRTcAdAMm", "#42", "#739427"), (byType.ID_kod_1, byType.IFCOWNERHISTORY_2ST, byType.IFCUNITARYEQUIPMENTTYPE_6ST));
             Assert.Equal(new List<string> { "#739420", "#739421" }, byType.IFCFLOWTERMINAL_5ST);
         }
@@ -136,6 +139,7 @@ namespace Tests
             Assert.Equal(("Cladding", ".BOTH."), (style.Name_1, style.Text_2));
             Assert.Equal(new List<string> { "#17" }, style.IFCSURFACESTYLERENDERING_3ST);
             Assert.Equal(("#16", 0.0, "$"), (rendering.IFCCOLOURRGB_1ST, rendering.Visibility_2, rendering.Nothing_3));
+            Assert.Equal("IFCNORMALISEDRATIOMEASURE(0.920000016689301)", rendering.Nothing_7);
             Assert.Equal((0.789000031475059, 0.789000031475059, 0.788000031465991), (colour.R_2, colour.G_3, colour.B_4));
             Assert.Throws<FormatException>(() => new IFCCOLOURRGB("#16=IFCCOLOURRGB($,$,0.5,0.5);"));
             Assert.Throws<FormatException>(() => new IFCSURFACESTYLERENDERING("#17=IFCSURFACESTYLERENDERING(#16,$,$,$,$,$,$,$,.FLAT.);"));
@@ -145,6 +149,7 @@ namespace Tests
         public void Splitting_KeepsQuotedCommasAndParenthesesAndFindsTheNthCharacter()
         {
             Assert.Equal(new[] { "a, (b)", "#2,#3", "$", ".X." }, helpAA.aa("#1=IFCX('a, (b)',(#2,#3),$,.X.);"));
+            Assert.Equal(new[] { "IFCLABEL('O''Neil, J.')", "#2,#3", "c" }, helpAA.aa("#1=IFCX(IFCLABEL('O''Neil, J.'),(#2,#3),'c');"));
             Assert.Equal(8, CustomIndex.CustomIndexOf("#1=X(#2,#3,#4)", '#', 3));
             Assert.Equal(-1, CustomIndex.CustomIndexOf("#1=X(#2,#3,#4)", '#', 5));
         }

@@ -58,7 +58,7 @@ namespace BelriVel
             }
             Name_8 = CustomIndex.ConvertText(s[7]);
             Nothing_9 = s[8];
-            Type_10 = s[9];
+            Type_10 = s[s.Length - 1];
         }
     }
 }

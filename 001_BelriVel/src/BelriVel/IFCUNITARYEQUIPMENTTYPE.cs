@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 namespace BelriVel
 {
     public class IFCUNITARYEQUIPMENTTYPE
@@ -61,11 +62,11 @@ namespace BelriVel
         /// <summary>
         /// Splits an argument list at top-level commas. Quoted texts are parked first so their
         /// commas and parentheses split nothing. Then each one-level bracketed list is parked
-        /// whole. Both come back without their quotes or brackets.
+        /// whole. Both come back without their quotes or brackets when they fill a whole field.
         /// </summary>
         public static string[] aa(string s)
         {
-            string[] arr = s.Substring(s.IndexOf("(") + 1, s.LastIndexOf(")") - s.IndexOf("(") - 1).Trim().Split(new char[] { '\''}); // delete '
+            string[] arr = Regex.Split(s.Substring(s.IndexOf("(") + 1, s.LastIndexOf(")") - s.IndexOf("(") - 1).Trim(), "'((?:[^']|'')*)'"); // delete ', a doubled '' stays inside its text
 
             string[] kav = new string[arr.Length / 2];//save quoted strings
             for (int i = 0; i < kav.Length; i++) { kav[i] = arr[i * 2 + 1]; arr[i * 2 + 1] = "$$$$&&&&"; }
@@ -79,10 +80,13 @@ namespace BelriVel
             int tyr = 0; int tyy = 0;
             for (int i = 0; i < s1.Length; i++)//restore 
             {
-                // A placeholder is restored only when it fills a whole field, taking saved texts
-                // in the order they were parked.
+                // Saved texts are taken in the order they were parked. A placeholder that fills a
+                // whole field gives back the bare text; one inside a field, as in
+                // IFCNORMALISEDRATIOMEASURE(0.92) or IFCLABEL('a'), gives it back as written.
                 if (s1[i] == "$$$$**&&&&") { s1[i] = skob11[tyr]; tyr++; }
-                if (s1[i] == "$$$$&&&&") { s1[i] = kav[tyy]; tyy++; }
+                else s1[i] = Regex.Replace(s1[i], @"\$\$\$\$\*\*&&&&", m => "(" + skob11[tyr++] + ")");
+                if (s1[i] == "$$$$&&&&") { s1[i] = kav[tyy].Replace("''", "'"); tyy++; }
+                else s1[i] = Regex.Replace(s1[i], @"\$\$\$\$&&&&", m => "'" + kav[tyy++] + "'");
             }
             for (int i = 0; i < s1.Length; i++)//                                              and trim
             {
