@@ -61,6 +61,27 @@ namespace Tests
         }
 
         [Fact]
+        public void Start_InstallsAndStartsTheFirstPluginOfTheRunningVersion()
+        {
+            Loader.NewWorkFolder();
+            using var server = new LocalServer();
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            {
+                archive.CreateEntryFromFile(Path.Combine(AppContext.BaseDirectory, "plugin", "WeldaVia.dll"), "WeldaVia.dll");
+            }
+            server.Files["/plugin.zip"] = zip.ToArray();
+            server.Files["/pluginupdate.xml"] = UpdateList(
+                new AppVersion { RevitVersion = 2026, ApplicationVersion = "1.0.0", DownloadUpdateUrl = server.Url + "plugin.zip" });
+            App.CheckUpdate = server.Url + "pluginupdate.xml";
+
+            Assert.Equal(Result.Succeeded, new App().OnStartup(new UIControlledApplication("2026")));
+
+            Assert.True(File.Exists(Path.Combine(Loader.PluginFolder("2026"), "WeldaVia.dll")));
+            Assert.Equal("1.0.0", App.AppBuild);
+        }
+
+        [Fact]
         public void Start_LeavesAPluginThatIsNotOlderThanTheList()
         {
             Loader.NewWorkFolder();

@@ -76,7 +76,6 @@ namespace AlriRio
                 //versions
                 _dllLocation = Path.Combine(_dllLocation, a.ControlledApplication.VersionNumber);
                 _fullPath = Path.Combine(_dllLocation, dllName + ".dll");
-                AppBuild = AssemblyName.GetAssemblyName(_fullPath).Version.ToString(3);
                 RevitVersion = a.ControlledApplication.VersionNumber;
 
 
@@ -93,9 +92,16 @@ namespace AlriRio
                 {
                     Directory.CreateDirectory(TempAssemblyFolder);
                 }
+                // copies from earlier starts; one that a running Revit has loaded is locked and stays
+                foreach (string oldCopy in Directory.GetFiles(TempAssemblyFolder, dllName + "*-*-*-*-*.dll"))
+                {
+                    try { File.Delete(oldCopy); } catch { }
+                }
 
 
                 DownloadUpdate();
+                // read after the update, which may have installed the first copy of the plug-in
+                AppBuild = AssemblyName.GetAssemblyName(_fullPath).Version.ToString(3);
 
 
             }
@@ -206,7 +212,7 @@ namespace AlriRio
             catch (Exception)
             {
 
-                var httpClient = new HttpClient();
+                using var httpClient = new HttpClient();
 
                 var download = httpClient.GetStringAsync(CheckUpdate).Result;
 
@@ -416,7 +422,7 @@ namespace AlriRio
                 {
                    var i = proxy.GetProxy(new System.Uri(_downloadUrl)).ToString();
 
-                    if (i != _downloadUrl)
+                    if (i != new System.Uri(_downloadUrl).ToString())
                     {
                         clientHandler.UseDefaultCredentials = true;
                         clientHandler.Proxy = new System.Net.WebProxy(i, false);
@@ -452,7 +458,7 @@ namespace AlriRio
                 try
                 {
                 var i = proxy.GetProxy(new System.Uri(_downloadUrl)).ToString();
-                    if (i != _downloadUrl)
+                    if (i != new System.Uri(_downloadUrl).ToString())
                     {
                         clientHandler.UseDefaultCredentials = true;
                         clientHandler.Proxy = new System.Net.WebProxy(i, false);
