@@ -100,8 +100,6 @@ namespace AlriRio
 
 
                 DownloadUpdate();
-                // read after the update, which may have installed the first copy of the plug-in
-                AppBuild = AssemblyName.GetAssemblyName(_fullPath).Version.ToString(3);
 
 
             }
@@ -109,6 +107,8 @@ namespace AlriRio
             {
             }
 
+            // read after the update, which may have installed the first copy of the plug-in
+            AppBuild = AssemblyName.GetAssemblyName(_fullPath).Version.ToString(3);
             File.Copy(_fullPath, _fullTempPath);
 
             MethodsStart.CopyDlls(_dllLocation, System.IO.Path.GetTempPath() + dllName);
