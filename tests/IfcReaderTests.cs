@@ -148,8 +148,8 @@ namespace Tests
         [Fact]
         public void Splitting_KeepsQuotedCommasAndParenthesesAndFindsTheNthCharacter()
         {
-            Assert.Equal(new[] { "a, (b)", "#2,#3", "$", ".X." }, helpAA.aa("#1=IFCX('a, (b)',(#2,#3),$,.X.);"));
-            Assert.Equal(new[] { "IFCLABEL('O''Neil, J.')", "#2,#3", "c" }, helpAA.aa("#1=IFCX(IFCLABEL('O''Neil, J.'),(#2,#3),'c');"));
+            Assert.Equal(new[] { "a, (b)", "#2,#3", "$", ".X." }, StepArguments.Split("#1=IFCX('a, (b)',(#2,#3),$,.X.);"));
+            Assert.Equal(new[] { "IFCLABEL('O''Neil, J.')", "#2,#3", "c" }, StepArguments.Split("#1=IFCX(IFCLABEL('O''Neil, J.'),(#2,#3),'c');"));
             Assert.Equal(8, CustomIndex.CustomIndexOf("#1=X(#2,#3,#4)", '#', 3));
             Assert.Equal(-1, CustomIndex.CustomIndexOf("#1=X(#2,#3,#4)", '#', 5));
         }

@@ -30,7 +30,7 @@ namespace BelriVel
             // For the sample line s has eleven fields. Among them are s[2] "750x37x150_V V", s[5]
             // "#739351", s[6] "#739377" without its parentheses, and s[7] "165435-165513". Quotes
             // are stripped before ConvertText runs.
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
             ID_kod_1 = s[0];
             IFCOWNERHISTORY_2ST = s[1];
             Name_3 = CustomIndex.ConvertText(s[2]);

@@ -15,7 +15,7 @@ namespace BelriVel
             //#16=IFCCOLOURRGB($,0.789000031475059,0.789000031475059,0.788000031465991);
             IFCName = "IFCCOLOURRGB";
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
 
             Nothing_1 = s[0];
             // Parsed as written, with no scaling or range check. The sample gives about 0.789,

@@ -30,7 +30,7 @@ namespace BelriVel
             // Kod keeps the leading '#', so it compares directly with the "#n" references stored
             // in other entries.
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
             ID_kod_1 = s[0];
             IFCOWNERHISTORY_2ST = s[1];
             Pos_3 = s[2];

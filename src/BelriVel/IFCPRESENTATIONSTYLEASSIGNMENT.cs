@@ -13,9 +13,9 @@ namespace BelriVel
             IFCName = "IFCPRESENTATIONSTYLEASSIGNMENT";
             //#22=IFCPRESENTATIONSTYLEASSIGNMENT((#19));
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
-            // For "((#19))" helpAA sees "(#19)" and returns s[0] as "#19". An empty list "()"
-            // still gives one empty entry, not an empty list.
-            string[] s = helpAA.aa(line);
+            // For "((#19))" StepArguments.Split sees "(#19)" and returns s[0] as "#19". An empty list
+            // "()" still gives one empty entry, not an empty list.
+            string[] s = StepArguments.Split(line);
             IFCSURFACESTYLE_1ST = new List<string>();
             if (s[0].Contains(","))
             {

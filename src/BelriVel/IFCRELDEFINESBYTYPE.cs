@@ -16,9 +16,9 @@ namespace BelriVel
         public IFCUNITARYEQUIPMENTTYPE? IFCUNITARYEQUIPMENTTYPE_6 { get; set; }
 
         /// <summary>
-        /// Reads by character position instead of helpAA. The second '(' opens the related-object
-        /// list and the first ')' closes it. The quoted fields before that list must hold no comma
-        /// or parenthesis, or the later slices shift.
+        /// Reads by character position instead of StepArguments.Split. The second '(' opens the
+        /// related-object list and the first ')' closes it. The quoted fields before that list must
+        /// hold no comma or parenthesis, or the later slices shift.
         /// </summary>
         public IFCRELDEFINESBYTYPE(string line)
         {

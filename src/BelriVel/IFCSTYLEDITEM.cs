@@ -18,7 +18,7 @@ namespace BelriVel
             //#24=IFCSTYLEDITEM(#4122,(#21),$);
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
             // Needs at least three fields, else IndexOutOfRangeException.
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
             IFCEXTRUDEDAREASOLID_1ST = s[0];
             IFCPRESENTATIONSTYLEASSIGNMENT_2ST = new List<string>();
 

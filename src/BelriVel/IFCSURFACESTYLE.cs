@@ -20,7 +20,7 @@ namespace BelriVel
 
             // For the sample, s is ["Cladding", ".BOTH.", "#17"]. Quotes are gone before
             // ConvertText runs, and the enum keeps its dots. Only the first three fields are read.
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
 
             Name_1 = CustomIndex.ConvertText(s[0]);
             Text_2 = CustomIndex.ConvertText(s[1]);

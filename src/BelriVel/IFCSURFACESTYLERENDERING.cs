@@ -21,7 +21,7 @@ namespace BelriVel
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
 
             // Only the first seven fields are read.
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
             IFCCOLOURRGB_1ST = s[0];
             // Invariant culture keeps '.' as the decimal mark under any locale, and the
             // trailing-dot form "0." parses as 0. A "$" here throws FormatException.

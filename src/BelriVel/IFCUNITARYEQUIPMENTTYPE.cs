@@ -26,15 +26,15 @@ namespace BelriVel
 
             Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
 
-            string[] s = helpAA.aa(line);
+            string[] s = StepArguments.Split(line);
             ID_kod_1 = s[0];
             IFCOWNERHISTORY_2ST = s[1];
             Name_3 = CustomIndex.ConvertText(s[2]);
             Nothing_4 = s[3];
             Nothing_5 = s[4];
             IFCPROPERTYSET_6ST = new List<string>();
-            // helpAA has already dropped the list's parentheses. Entries are not trimmed after the
-            // split. An empty list gives one empty entry, and "$" gives ["$"].
+            // StepArguments.Split has already dropped the list's parentheses. Entries are not trimmed
+            // after the split. An empty list gives one empty entry, and "$" gives ["$"].
             if (s[5].Contains(","))
             {
                 IFCPROPERTYSET_6ST = s[5].Trim(')').Trim('(').Split(',').ToList();
@@ -57,43 +57,43 @@ namespace BelriVel
             Type_10 = s[9];
         }
     }
-    public static class helpAA
+    public static class StepArguments
     {
         /// <summary>
         /// Splits an argument list at top-level commas. Quoted texts are parked first so their
         /// commas and parentheses split nothing. Then each one-level bracketed list is parked
         /// whole. Both come back without their quotes or brackets when they fill a whole field.
         /// </summary>
-        public static string[] aa(string s)
+        public static string[] Split(string s)
         {
             string[] arr = Regex.Split(s.Substring(s.IndexOf("(") + 1, s.LastIndexOf(")") - s.IndexOf("(") - 1).Trim(), "'((?:[^']|'')*)'"); // delete ', a doubled '' stays inside its text
 
-            string[] kav = new string[arr.Length / 2];//save quoted strings
-            for (int i = 0; i < kav.Length; i++) { kav[i] = arr[i * 2 + 1]; arr[i * 2 + 1] = "$$$$&&&&"; }
+            string[] quoted = new string[arr.Length / 2];//save quoted strings
+            for (int i = 0; i < quoted.Length; i++) { quoted[i] = arr[i * 2 + 1]; arr[i * 2 + 1] = "$$$$&&&&"; }
             // For "#4122,(#21),$" the pieces are "#4122,", "#21" and ",$", with the bracketed
             // contents at odd indexes. The result is ["#4122", "#21", "$"].
-            string[] skob1 = string.Join("", arr).Split(new char[] { '(', ')'});//string to arr
-            string[] skob11 = new string[skob1.Length / 2];
-            for (int i = 0; i < skob11.Length; i++) { skob11[i] = skob1[i * 2 + 1]; skob1[i * 2 + 1] = "$$$$**&&&&"; }//                 as up code
-            string[] s1 = string.Join("", skob1).Split(new char[] { ','});//back to string and to array
+            string[] bracketParts = string.Join("", arr).Split(new char[] { '(', ')'});//string to arr
+            string[] bracketed = new string[bracketParts.Length / 2];
+            for (int i = 0; i < bracketed.Length; i++) { bracketed[i] = bracketParts[i * 2 + 1]; bracketParts[i * 2 + 1] = "$$$$**&&&&"; }//                 as up code
+            string[] fields = string.Join("", bracketParts).Split(new char[] { ','});//back to string and to array
 
-            int tyr = 0; int tyy = 0;
-            for (int i = 0; i < s1.Length; i++)//restore 
+            int nextBracketed = 0; int nextQuoted = 0;
+            for (int i = 0; i < fields.Length; i++)//restore 
             {
                 // Saved texts are taken in the order they were parked. A placeholder that fills a
                 // whole field gives back the bare text; one inside a field, as in
                 // IFCNORMALISEDRATIOMEASURE(0.92) or IFCLABEL('a'), gives it back as written.
-                if (s1[i] == "$$$$**&&&&") { s1[i] = skob11[tyr]; tyr++; }
-                else s1[i] = Regex.Replace(s1[i], @"\$\$\$\$\*\*&&&&", m => "(" + skob11[tyr++] + ")");
-                if (s1[i] == "$$$$&&&&") { s1[i] = kav[tyy].Replace("''", "'"); tyy++; }
-                else s1[i] = Regex.Replace(s1[i], @"\$\$\$\$&&&&", m => "'" + kav[tyy++] + "'");
+                if (fields[i] == "$$$$**&&&&") { fields[i] = bracketed[nextBracketed]; nextBracketed++; }
+                else fields[i] = Regex.Replace(fields[i], @"\$\$\$\$\*\*&&&&", m => "(" + bracketed[nextBracketed++] + ")");
+                if (fields[i] == "$$$$&&&&") { fields[i] = quoted[nextQuoted].Replace("''", "'"); nextQuoted++; }
+                else fields[i] = Regex.Replace(fields[i], @"\$\$\$\$&&&&", m => "'" + quoted[nextQuoted++] + "'");
             }
-            for (int i = 0; i < s1.Length; i++)//                                              and trim
+            for (int i = 0; i < fields.Length; i++)//                                              and trim
             {
-                s1[i] = s1[i].Trim();
+                fields[i] = fields[i].Trim();
             }
 
-            return s1;
+            return fields;
 
         }
     }

@@ -191,7 +191,7 @@ namespace BelriVel
             this.Kod = line.Substring(CustomIndex.CustomIndexOf(line, '#', 1), CustomIndex.CustomIndexOf(line, '=', 1) - CustomIndex.CustomIndexOf(line, '#', 1)).Trim();
             // Indexes 0 to 5 of the returned array are read, so fewer than six entries throws
             // IndexOutOfRangeException.
-            string[] lines = helpAA.aa(line);
+            string[] lines = StepArguments.Split(line);
             this.IFC_id_1 = lines[0];
             this.IFCOWNERHISTORY_2ST = lines[1];
             this.Name_3 = CustomIndex.ConvertText(lines[2]);
