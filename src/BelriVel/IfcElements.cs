@@ -253,7 +253,7 @@ namespace BelriVel
             // Quoted text may hold commas. Each quoted run is moved into text1 and replaced by the
             // placeholder &&& before the line is split on commas. With balanced quotes, splitting
             // on the quote leaves the quoted text at odd indexes, which the step of 2 relies on.
-            if (line.Contains(char.Parse(@"'")))
+            if (line.Contains('\''))
             {
                 lines = line.Split('\'');
                 for (int i = 1; i < lines.Count(); i += 2)
@@ -267,7 +267,7 @@ namespace BelriVel
             // If the line has no single quote, lines1 stays empty, the joined text is empty and
             // the array holds one empty string, so reading lines[1] below throws
             // IndexOutOfRangeException.
-            lines = string.Join("", lines1.ToArray()).Split(char.Parse(","));
+            lines = string.Join("", lines1.ToArray()).Split(',');
             // Each quoted text goes back, re-wrapped in quotes, into the first field that is
             // exactly &&&, in order. A placeholder glued to other text is not matched, and quoted
             // text that itself contains &&& cannot be told apart from a placeholder.
@@ -359,9 +359,9 @@ namespace BelriVel
                 // Power connectors need at least seven fields, and fewer throws
                 // IndexOutOfRangeException. An unreadable phase count, voltage or current becomes
                 // 0.
-                this.faze_numb_4 = double.TryParse(lines[2].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double sa) ? sa : 0;
-                this.voltage_numb_5 = double.TryParse(lines[3].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double abc) ? abc : 0;
-                this.amp_numb_6 = double.TryParse(lines[4].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double abcD) ? abcD : 0;
+                this.faze_numb_4 = double.TryParse(lines[2].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double phases) ? phases : 0;
+                this.voltage_numb_5 = double.TryParse(lines[3].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double voltage) ? voltage : 0;
+                this.amp_numb_6 = double.TryParse(lines[4].Trim('\'').Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out double current) ? current : 0;
                 this.cable_7 = lines[5].Trim('\'').Trim();
                 this.jisteni_8 = lines[6].Trim('\'').Trim();
             }
