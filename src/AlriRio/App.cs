@@ -142,8 +142,6 @@ namespace AlriRio
             Type commandType = Assembly.LoadFrom(_fullTempPath).GetType($"{dllName}.App");
             MethodInfo meth = commandType.GetMethod(method);
 
-            ParameterInfo[] paramlist = meth.GetParameters();
-
             object instance = Activator.CreateInstance(commandType);
 
             object[] parameters = { a };
@@ -433,9 +431,8 @@ namespace AlriRio
                         clientHandler.Proxy = null;
                     }
                 }
-                catch(Exception ex)
+                catch(Exception)
                 {
-                    string mess=ex.Message;
                     clientHandler.Proxy = null;
                 }
               
@@ -469,9 +466,8 @@ namespace AlriRio
                         clientHandler.Proxy = null;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string mess = ex.Message;
                     clientHandler.Proxy = null;
                 }
 
@@ -525,7 +521,7 @@ namespace AlriRio
             {
                 CancellationTokenSource cancellationToken = new CancellationTokenSource();
                 var connecttime = false;
-                var t = Task.Run(async () =>
+                _ = Task.Run(async () =>
                 {
                     await Task.Delay(6000);
                     if (!connecttime)
@@ -549,7 +545,7 @@ namespace AlriRio
                 //if it fails, try once more
                 CancellationTokenSource cancellationToken = new CancellationTokenSource();
                 var connecttime = false;
-                var t = Task.Run(async () =>
+                _ = Task.Run(async () =>
                 {
                     await Task.Delay(6000);
                     if (!connecttime)
@@ -585,7 +581,6 @@ namespace AlriRio
         private async Task ProcessContentStream(long? totalDownloadSize, Stream contentStream)
         {
             var totalBytesRead = 0L;
-            var readCount = 0L;
             var buffer = new byte[8192];
             var isMoreToRead = true;
 
@@ -604,7 +599,6 @@ namespace AlriRio
                     await fileStream.WriteAsync(buffer, 0, bytesRead).ConfigureAwait(false);
 
                     totalBytesRead += bytesRead;
-                    readCount += 1;
 
 
 
